@@ -29,16 +29,15 @@ namespace BuretAdministrator
                 {
                     //Try to connect using the sockets asynchronous initimate method, waiting up to 2000 ms.
                     IAsyncResult cont = sender.BeginConnect(ipString, port, null, null);
-                    // A true result here only means the wait finished within two seconds. A
-                    // connect that failed quickly also signals the handle, so it can still return
-                    // true.
+                    // A refused connect also signals the handle in time, so the socket must be
+                    // connected as well.
                     bool success = cont.AsyncWaitHandle.WaitOne(2000, true);
-                    if (success == true)
+                    if (success == true && sender.Connected)
                         return true;
                     else
                     {
-                        // The socket is closed on timeout so that a late connect cannot leave it
-                        // half open.
+                        // The socket is closed on timeout or refusal so that a late connect cannot
+                        // leave it half open.
                         sender.Close();
                         return false;
                     }
