@@ -62,6 +62,15 @@ namespace BuretAdministrator.Tests
             Assert.Equal("Connected to: " + address, control<ToolStripStatusLabel>(form, "tsLabel").Text);
         }
 
+        //The form is back where it starts: this status, connect controls on, set controls off
+        static void assertBackToConnect(con_IP1 form, string status)
+        {
+            Assert.Equal(status, control<ToolStripStatusLabel>(form, "tsLabel").Text);
+            Assert.Equal("Connect", control<Button>(form, "btnCon").Text);
+            Assert.False(control<Button>(form, "btnSet").Enabled);
+            Assert.True(control<MaskedTextBox>(form, "conn_IP4").Enabled);
+        }
+
         [Fact]
         public void startBuildsTheWindow()
         {
@@ -108,10 +117,7 @@ namespace BuretAdministrator.Tests
 
                 type(form, "conn_IP", "127.0.0.9");
                 Assert.Empty(click(form, "btnCon"));
-                Assert.Equal("Could not connect to: 127.0.0.9", control<ToolStripStatusLabel>(form, "tsLabel").Text);
-                Assert.Equal("Connect", control<Button>(form, "btnCon").Text);
-                Assert.False(control<Button>(form, "btnSet").Enabled);
-                Assert.True(control<MaskedTextBox>(form, "conn_IP4").Enabled);
+                assertBackToConnect(form, "Could not connect to: 127.0.0.9");
             }
         }
 
@@ -124,10 +130,7 @@ namespace BuretAdministrator.Tests
                 connect(form, "127.0.0.3");
                 Assert.Empty(click(form, "btnCon"));
                 buret.waitFor("Client gone");
-                Assert.Equal("Disconnected", control<ToolStripStatusLabel>(form, "tsLabel").Text);
-                Assert.Equal("Connect", control<Button>(form, "btnCon").Text);
-                Assert.False(control<Button>(form, "btnSet").Enabled);
-                Assert.True(control<MaskedTextBox>(form, "conn_IP4").Enabled);
+                assertBackToConnect(form, "Disconnected");
             }
         }
 
@@ -159,9 +162,7 @@ namespace BuretAdministrator.Tests
                     connect(form, "127.0.0.7");
                 type(form, "setIP", "127.0.0.11");
                 Assert.StartsWith("Could not re-connect!", click(form, "btnSet").Last());
-                Assert.Equal("Could not re-connect!", control<ToolStripStatusLabel>(form, "tsLabel").Text);
-                Assert.Equal("Connect", control<Button>(form, "btnCon").Text);
-                Assert.True(control<MaskedTextBox>(form, "conn_IP4").Enabled);
+                assertBackToConnect(form, "Could not re-connect!");
             }
         }
 
@@ -175,9 +176,7 @@ namespace BuretAdministrator.Tests
                 type(form, "setIP", "127.0.1.6");
                 Assert.StartsWith("Subnet changed", click(form, "btnSet").Single());
                 buret.waitFor("Got ~M17127000001006");
-                Assert.Equal("Subnet change, unable to verify success/failure", control<ToolStripStatusLabel>(form, "tsLabel").Text);
-                Assert.Equal("Connect", control<Button>(form, "btnCon").Text);
-                Assert.True(control<MaskedTextBox>(form, "conn_IP4").Enabled);
+                assertBackToConnect(form, "Subnet change, unable to verify success/failure");
             }
         }
 
