@@ -19,6 +19,7 @@ namespace BuretAdministrator
         {
             //Define a new socket to use
             sender = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            sender.ReceiveTimeout = 2000; //Give up on a reply after 2000 ms rather than freeze the window
             int port = 4000; //Can only connect on port 4000
             try
             {

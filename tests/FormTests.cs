@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -100,6 +102,18 @@ namespace BuretAdministrator.Tests
                 Assert.Equal("Firmware (Master): 1.23", control<Label>(form, "lbl_master").Text);
                 Assert.Equal("Firmware (Slave): 4.56", control<Label>(form, "lbl_slave").Text);
             }
+
+            //A buret that takes the connection but never replies gives FAIL, not a frozen window
+            TcpListener silent = new TcpListener(IPAddress.Parse("127.0.0.12"), 4000);
+            silent.Start();
+            using (con_IP1 form = showForm())
+            {
+                type(form, "conn_IP", "127.0.0.12");
+                Assert.Equal(2, click(form, "btnCon").Count);
+                Assert.Equal("Firmware (Master): FAIL", control<Label>(form, "lbl_master").Text);
+                Assert.Equal("Firmware (Slave): FAIL", control<Label>(form, "lbl_slave").Text);
+            }
+            silent.Stop();
         }
 
         [Fact]
