@@ -30,18 +30,23 @@ namespace BuretAdministrator
                 {
                     //Try to connect using the sockets asynchronous initimate method, waiting up to 2000 ms.
                     IAsyncResult cont = sender.BeginConnect(ipString, port, null, null);
-                    // A refused connect also signals the handle in time, so the socket must be
-                    // connected as well.
+                    // A refused connect also signals the handle in time, so EndConnect must
+                    // finish it without error as well.
                     bool success = cont.AsyncWaitHandle.WaitOne(2000, true);
-                    if (success == true && sender.Connected)
-                        return true;
-                    else
+                    if (success == true)
                     {
-                        // The socket is closed on timeout or refusal so that a late connect cannot
-                        // leave it half open.
-                        sender.Close();
-                        return false;
+                        try
+                        {
+                            sender.EndConnect(cont); //Throws if the connect was refused
+                            return true;
+                        }
+                        catch (SocketException)
+                        {}
                     }
+                    // The socket is closed on timeout or refusal so that a late connect cannot
+                    // leave it half open.
+                    sender.Close();
+                    return false;
                 }
                 catch (System.ArgumentNullException ax)
                 {
@@ -61,6 +66,7 @@ namespace BuretAdministrator
             }
             catch (Exception ex)
             {
+                sender.Close(); //The address string was wrong, so the socket is not used
                 MessageBox.Show(ex.ToString());
                 return false;
             }
