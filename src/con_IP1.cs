@@ -263,6 +263,7 @@ namespace BuretAdministrator
                 setIP3.Enabled = false;
                 setIP4.Enabled = false;
                 btnSet.Enabled = false;
+                gb_misc.Enabled = false; //Disables misc group
                 conn_IP1.Enabled = true;
                 conn_IP2.Enabled = true;
                 conn_IP3.Enabled = true;
