@@ -25,15 +25,14 @@ namespace BuretAdministrator
             {
                 // This parse only validates the format, since BeginConnect below is given the
                 // original string.
-                IPAddress ipAddress = IPAddress.Parse(ipString); //Will get an error here if string is wrong
+                IPAddress.Parse(ipString); //Will get an error here if string is wrong
                 try
                 {
                     //Try to connect using the sockets asynchronous initimate method, waiting up to 2000 ms.
                     IAsyncResult cont = sender.BeginConnect(ipString, port, null, null);
                     // A refused connect also signals the handle in time, so EndConnect must
                     // finish it without error as well.
-                    bool success = cont.AsyncWaitHandle.WaitOne(2000, true);
-                    if (success == true)
+                    if (cont.AsyncWaitHandle.WaitOne(2000, true))
                     {
                         try
                         {
