@@ -13,12 +13,10 @@ namespace BuretAdministrator
         communicator comThread = new communicator();
 
         //Global variables to store connection IP in
+        // Only the first three octets of the connected address are kept, because after an IP
+        // change they are compared with the new address to tell whether the buret stayed on the
+        // same /24 subnet.
         public string glb_ipCon1 = "";
-        /// <summary>
-        /// Only the first three octets of the connected address are kept, because after an IP
-        /// change they are compared with the new address to tell whether the buret stayed on the
-        /// same /24 subnet.
-        /// </summary>
         public string glb_ipCon2 = "";
         public string glb_ipCon3 = "";
         
@@ -97,6 +95,8 @@ namespace BuretAdministrator
         //Process for button to set IP
         private void setButtonTasks()
         {
+            // The set boxes are disabled first so that a second click cannot send another change
+            // while this one is in progress.
             //Disable controls
             setIP1.Enabled = false;
             setIP2.Enabled = false;
@@ -105,8 +105,6 @@ namespace BuretAdministrator
             btnSet.Enabled = false;
             //Get strings from set IP boxes and do validity checks
             string sub1 = checkAndConvert(setIP1.Text);
-            // The set boxes are disabled first so that a second click cannot send another change
-            // while this one is in progress.
             string sub2 = checkAndConvert(setIP2.Text);
             string sub3 = checkAndConvert(setIP3.Text);
             string sub4 = checkAndConvert(setIP4.Text);
